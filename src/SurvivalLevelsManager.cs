@@ -56,8 +56,8 @@ public class SurvivalLevelsManager : MonoBehaviour
         
         // SelectedCArs plus an offset picks the vehicle child: mode 1 adds nothing, mode 2 adds 5
         // and mode 3 adds 14. For example, mode 2 with SelectedCArs 2 activates child 7. If mode
-        // is not 1, 2 or 3, no vehicle is activated and exit stays null, so GetIn and GetOut
-        // throw.
+        // is not 1, 2 or 3, no vehicle is activated and Active_vehicle stays null, so binding the
+        // dashboard below throws.
         if (PlayerPrefs.GetInt("mode")==1) {
             // Activating Vehicle Which Player Selected previously (like -->  no 1 to no 5).
              vehicle.transform.GetChild (PlayerPrefs.GetInt ("SelectedCArs")).gameObject.SetActive (true);
@@ -80,10 +80,8 @@ public class SurvivalLevelsManager : MonoBehaviour
           
 
         }
-        // The dashboard is bound to the child at index mode-1, not to the selected vehicle found
-        // above, so vehicle's first children must follow mode order: mode 1 uses child 0, mode 3
-        // uses child 2.
-        player.GetComponent<Vehicle_Shift> ().Vehicle_Object [0].GetComponent<RCC_DashboardInputs>().currentCarController = vehicle.transform.GetChild (PlayerPrefs.GetInt ("mode")-1).GetComponent<RCC_CarControllerV3> ();
+        // The dashboard reads the controller of the vehicle activated above.
+        player.GetComponent<Vehicle_Shift> ().Vehicle_Object [0].GetComponent<RCC_DashboardInputs>().currentCarController = Active_vehicle.GetComponent<RCC_CarControllerV3> ();
         AllLevels[PlayerPrefs.GetInt("Level")-1].gameObject.SetActive(true);
         // Player and vehicle are placed at child 0 and child 1 for ground mode 1, and at child 3
         // and child 4 for ground mode 2. The chosen vehicle is a child of vehicle, so it moves
