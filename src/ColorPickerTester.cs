@@ -25,12 +25,13 @@ public class ColorPickerTester : MonoBehaviour
             {
                 foreach (Renderer r in renderer_)
 				{
-                    // A set name limits the change to materials of exactly that name.
+                    // A set name limits the change to materials of that name. Runtime instances carry
+                    // an " (Instance)" suffix, which the match leaves out.
                     if (Extra_Mat_Name != string.Empty)
 					{
 						foreach (Material s in r.materials)
 						{
-							if (s.name.Equals(Extra_Mat_Name))
+							if (s.name.Replace(" (Instance)", "").Equals(Extra_Mat_Name))
 							{
                                 s.color = color;
 							}

@@ -18,7 +18,7 @@ public class Temporary_Change_Color : MonoBehaviour
 				{
 					foreach (Material s in r.materials)
 					{
-						if (s.name.Equals(Extra_Mat_Name))
+						if (s.name.Replace(" (Instance)", "").Equals(Extra_Mat_Name))
                         {
                             s.color = ColorPickerTester.Current_Color;
                         }

@@ -99,7 +99,7 @@ public class Terrian : MonoBehaviour {
 	/// <summary>
 	/// Restyles the new environment by season: 1 is autumn, 2 is winter and 3 is summer. Each
 	/// season array needs eight entries: 0 ground, 1 to 4 trees, 5 cliffs, 6 road and 7 block. Any
-	/// other type changes only which mountain object is visible.
+	/// other type changes only which mountain object is visible. Every type is saved as "Ground".
 	/// </summary>
 	public void changeGround2(int type)
 	{
@@ -262,6 +262,7 @@ public class Terrian : MonoBehaviour {
                 }
             }
         }
+        PlayerPrefs.SetInt("Ground", type);
     }
 
     /// <summary>

@@ -170,6 +170,9 @@ public class Vehicle_Shift : MonoBehaviour {
 				foreach (GameObject i in charcter_object) {
 					i.SetActive (false);
 				}
+				foreach (GameObject i in Vehicle_Object) {
+					i.SetActive (true);
+				}
 				Is_Player_Or_Vehicle = true;
 				if (map_activeness) {
 

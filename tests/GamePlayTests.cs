@@ -7,7 +7,7 @@ using static Play;
 
 public class GamePlayTests
 {
-    static string[] Materials(Renderer renderer) => renderer.materials.Select(m => m.name).ToArray();
+    static string[] Materials(Renderer renderer) => renderer.materials.Select(m => m.name.Replace(" (Instance)", "")).ToArray();
 
     static string Text(GameObject parent, int child) => Child(parent, child).GetComponent<Text>().text;
 
@@ -65,7 +65,7 @@ public class GamePlayTests
         Open("GamePlay", ("mode", 1), ("Level", 1), ("GroundMode", 1), ("Ground", 2), ("Weather", 2), ("Ground3_Item_Status", 1));
         Terrian terrain = Find<Terrian>();
         Assert.Equal(new[] { "snow1", "rocks_diff", "snow2", "snow3" }, Materials(terrain.ground[0]));
-        Assert.All(terrain.All_rocks_meshes, r => Assert.Equal("snow1", r.material.name));
+        Assert.All(terrain.All_rocks_meshes, r => Assert.Equal("snow1 (Instance)", r.material.name));
         Assert.Equal(("skybox2", true, FogMode.Exponential, 0.015f), (RenderSettings.skybox.name, RenderSettings.fog, RenderSettings.fogMode, RenderSettings.fogDensity));
         Assert.Equal(new[] { "Snowfall" }, Active(terrain.rain.Concat(terrain.snowfall).ToArray()));
         Assert.Equal(new[] { "Ground2", "Ground3" }, Active(terrain.settingBar));
@@ -74,7 +74,7 @@ public class GamePlayTests
         Assert.Equal((true, true, false), (bought.GetComponent<Image>().raycastTarget, bought.GetComponent<Button>().interactable, Child(bought, 0).activeSelf));
 
         terrain.changeGround(1);
-        Assert.Equal(new[] { "Rock1_diff", "Rock2_diff", "Rock3_diff" }, terrain.All_rocks_meshes.Select(r => r.material.name));
+        Assert.Equal(new[] { "Rock1_diff", "Rock2_diff", "Rock3_diff" }, terrain.All_rocks_meshes.SelectMany(Materials));
         terrain.changesky(4);
         Assert.Equal(("skybox3", false), (RenderSettings.skybox.name, RenderSettings.fog));
         Assert.Equal(new[] { "Rain" }, Active(terrain.rain.Concat(terrain.snowfall).ToArray()));
@@ -106,6 +106,8 @@ public class GamePlayTests
             Assert.Equal(new[] { season + 7, season + 8 }, Materials(Child(parts[2], 0).GetComponent<Renderer>()));
             Assert.Equal(new[] { season + 1 }, Materials(parts[3].GetComponent<Renderer>()));
         }
+        Find<Terrian>().changeGround(1);
+        Assert.Equal(1, PlayerPrefs.GetInt("Ground"));
     }
 
     [Fact]
@@ -338,7 +340,7 @@ public class GamePlayTests
             GamePlay(mode, 0, level, groundMode);
             Vehicle_Shift player = Find<Vehicle_Shift>();
             player.Control_Shift();
-            Assert.Equal((vehicleNo, exit), (Vehicle_Shift.VehicleNo, player.Player_Switch_.activeSelf));
+            Assert.Equal((vehicleNo, exit, true), (Vehicle_Shift.VehicleNo, player.Player_Switch_.activeSelf, player.Vehicle_Object[0].activeSelf));
             Assert.Equal(new[] { arrow }, Active(player.Arrow_Object));
         }
     }

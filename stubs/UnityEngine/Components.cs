@@ -42,7 +42,18 @@ namespace UnityEngine
         public Color color = Color.white;
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
+        internal Renderer owner;
+
         public Material(string name) => this.name = name;
+
+        /// <summary>A renderer's own copy, named with the suffix the engine gives the instances it makes.</summary>
+        internal Material(Material source, Renderer owner) : this(source.name + " (Instance)")
+        {
+            color = source.color;
+            foreach (KeyValuePair<string, Vector2> offset in source.offsets)
+                offsets[offset.Key] = offset.Value;
+            this.owner = owner;
+        }
 
         public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
 
@@ -53,17 +64,32 @@ namespace UnityEngine
     {
         Material[] slots = new Material[1];
 
-        /// <summary>The getter gives a copy of the array: a change counts only once it is assigned back.</summary>
+        /// <summary>
+        /// Reading gives the renderer its own copy of each material it does not own yet. The getter
+        /// gives a copy of the array: a change counts only once it is assigned back.
+        /// </summary>
         public Material[] materials
         {
-            get => (Material[])slots.Clone();
+            get
+            {
+                for (int i = 0; i < slots.Length; i++)
+                    Own(i);
+                return (Material[])slots.Clone();
+            }
             set => slots = (Material[])value.Clone();
         }
 
         public Material material
         {
-            get => slots[0];
+            get => Own(0);
             set => slots[0] = value;
+        }
+
+        Material Own(int slot)
+        {
+            if (slots[slot] != null && slots[slot].owner != this)
+                slots[slot] = new Material(slots[slot], this);
+            return slots[slot];
         }
     }
 
