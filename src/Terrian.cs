@@ -121,19 +121,19 @@ public class Terrian : MonoBehaviour {
                     // The materials getter returns a copy, so the whole array has to be edited and
                     // then assigned back for the change to take effect.
                     mats = newEnviroment_tree_meshes[i].materials;
-                    if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_01"))
+                    if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_01"))
                     {
                         mats[j] = autumn[1];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_02"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_02"))
                     {
                         mats[j] = autumn[2];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_03"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_03"))
                     {
                         mats[j] = autumn[3];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_04"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_04"))
                     {
                         mats[j] = autumn[4];
                     }
@@ -152,11 +152,11 @@ public class Terrian : MonoBehaviour {
                     mats = newEnviroment_road_meshes[i].materials;
                     // Slots with "Road" in the name are checked first, so a name that contains
                     // both "Road" and "Block" takes the road material.
-                    if (newEnviroment_road_meshes[i].materials[j].name.ToString().Contains("Road"))
+                    if (newEnviroment_road_meshes[i].materials[j].name.Contains("Road"))
                     {
                         mats[j] = autumn[6];
                     }
-                    else if (newEnviroment_road_meshes[i].materials[j].name.ToString().Contains("Block"))
+                    else if (newEnviroment_road_meshes[i].materials[j].name.Contains("Block"))
                     {
                         mats[j] = autumn[7];
                     }
@@ -172,19 +172,19 @@ public class Terrian : MonoBehaviour {
                 {
                     Material[] mats;
                     mats = newEnviroment_tree_meshes[i].materials;
-                    if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_01"))
+                    if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_01"))
                     {
                         mats[j] = winter[1];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_02"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_02"))
                     {
                         mats[j] = winter[2];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_03"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_03"))
                     {
                         mats[j] = winter[3];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_04"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_04"))
                     {
                         mats[j] = winter[4];
                     }
@@ -201,11 +201,11 @@ public class Terrian : MonoBehaviour {
                 {
                     Material[] mats;
                     mats = newEnviroment_road_meshes[i].materials;
-                    if (newEnviroment_road_meshes[i].materials[j].name.ToString().Contains("Road"))
+                    if (newEnviroment_road_meshes[i].materials[j].name.Contains("Road"))
                     {
                         mats[j] = winter[6];
                     }
-                    else if (newEnviroment_road_meshes[i].materials[j].name.ToString().Contains("Block"))
+                    else if (newEnviroment_road_meshes[i].materials[j].name.Contains("Block"))
                     {
                         mats[j] = winter[7];
                     }
@@ -221,19 +221,19 @@ public class Terrian : MonoBehaviour {
                 {
                     Material[] mats;
                     mats = newEnviroment_tree_meshes[i].materials;
-                    if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_01"))
+                    if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_01"))
                     {
                         mats[j] = summer[1];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_02"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_02"))
                     {
                         mats[j] = summer[2];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_03"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_03"))
                     {
                         mats[j] = summer[3];
                     }
-                    else if (newEnviroment_tree_meshes[i].materials[j].name.ToString().Contains("Tree_04"))
+                    else if (newEnviroment_tree_meshes[i].materials[j].name.Contains("Tree_04"))
                     {
                         mats[j] = summer[4];
                     }
@@ -250,11 +250,11 @@ public class Terrian : MonoBehaviour {
                 {
                     Material[] mats;
                     mats = newEnviroment_road_meshes[i].materials;
-                    if (newEnviroment_road_meshes[i].materials[j].name.ToString().Contains("Road"))
+                    if (newEnviroment_road_meshes[i].materials[j].name.Contains("Road"))
                     {
                         mats[j] = summer[6];
                     }
-                    else if (newEnviroment_road_meshes[i].materials[j].name.ToString().Contains("Block"))
+                    else if (newEnviroment_road_meshes[i].materials[j].name.Contains("Block"))
                     {
                         mats[j] = summer[7];
                     }
@@ -282,13 +282,13 @@ public class Terrian : MonoBehaviour {
 					Debug.Log (item.materials [i].name);
 					// Once a slot is swapped it carries the new material's name, so the later
 					// checks in the same pass compare against that new name.
-					if (item.materials [i].name.ToString ().Contains ("dirt_diff")) {
+					if (item.materials [i].name.Contains ("dirt_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = grass [0];
 						item.materials = mats;
 					}
-					if (item.materials [i].name.ToString ().Contains ("tread_diff")) {
+					if (item.materials [i].name.Contains ("tread_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						// Grass still uses desert entry 3 for tread, so desert needs at least four
@@ -308,19 +308,19 @@ public class Terrian : MonoBehaviour {
 			foreach(MeshRenderer item in ground){
 				for (int i = 0; i < item.materials.Length; i++) {
 					Debug.Log (item.materials [i].name);
-					if (item.materials [i].name.ToString ().Contains ("dirt_diff")) {
+					if (item.materials [i].name.Contains ("dirt_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = snow [0];
 						item.materials = mats;
 					}
-					if (item.materials [i].name.ToString ().Contains ("moss_diff")) {
+					if (item.materials [i].name.Contains ("moss_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = snow [1];
 						item.materials = mats;
 					}
-					if (item.materials [i].name.ToString ().Contains ("tread_diff")) {
+					if (item.materials [i].name.Contains ("tread_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = snow [2];
@@ -336,25 +336,25 @@ public class Terrian : MonoBehaviour {
 			foreach(MeshRenderer item in ground){
 				for (int i = 0; i < item.materials.Length; i++) {
 					Debug.Log (item.materials [i].name);
-					if (item.materials [i].name.ToString ().Contains ("dirt_diff")) {
+					if (item.materials [i].name.Contains ("dirt_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = desert [0];
 						item.materials = mats;
 					}
-					if (item.materials [i].name.ToString ().Contains ("rocks_diff")) {
+					if (item.materials [i].name.Contains ("rocks_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = desert [1];
 						item.materials = mats;
 					}
-					if (item.materials [i].name.ToString ().Contains ("moss_diff")) {
+					if (item.materials [i].name.Contains ("moss_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = desert [2];
 						item.materials = mats;
 					}
-					if (item.materials [i].name.ToString ().Contains ("tread_diff")) {
+					if (item.materials [i].name.Contains ("tread_diff")) {
 						Material[] mats;
 						mats = item.materials;
 						mats[i] = desert [3];
