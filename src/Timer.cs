@@ -24,95 +24,95 @@ public class Timer : MonoBehaviour {
 
 		// Levels 1 to 30 repeat a pattern of five levels: 5, 5, 6, 5 and 8 minutes. Any other
 		// level leaves minutes at 0.
-		switch (PlayerPrefs.GetInt("Level").ToString()) {
-		case "1":
+		switch (PlayerPrefs.GetInt("Level")) {
+		case 1:
 			minutes = 5;
 			break;
-		case "2":
+		case 2:
 			minutes = 5;
 			break;
-		case "3":
+		case 3:
 			minutes = 6;
 			break;
-		case "4":
+		case 4:
 			minutes = 5;
 			break;
-		case "5":
+		case 5:
 			minutes = 8;
 			break;
-		case "6":
+		case 6:
 			minutes = 5;
 			break;
-		case "7":
+		case 7:
 			minutes = 5;
 			break;
-		case "8":
+		case 8:
 			minutes = 6;
 			break;
-		case "9":
+		case 9:
 			minutes = 5;
 			break;
-		case "10":
+		case 10:
 			minutes = 8;
 			break;
-		case "11":
+		case 11:
 			minutes = 5;
 			break;
-		case "12":
+		case 12:
 			minutes = 5;
 			break;
-		case "13":
+		case 13:
 			minutes = 6;
 			break;
-		case "14":
+		case 14:
 			minutes = 5;
 			break;
-		case "15":
+		case 15:
 			minutes = 8;
 			break;
-		case "16":
+		case 16:
 			minutes = 5;
 			break;
-		case "17":
+		case 17:
 			minutes = 5;
 			break;
-		case "18":
+		case 18:
 			minutes = 6;
 			break;
-		case "19":
+		case 19:
 			minutes = 5;
 			break;
-		case "20":
+		case 20:
 			minutes = 8;
 			break;
-		case "21":
+		case 21:
 			minutes = 5;
 			break;
-		case "22":
+		case 22:
 			minutes = 5;
 			break;
-		case "23":
+		case 23:
 			minutes = 6;
 			break;
-		case "24":
+		case 24:
 			minutes = 5;
 			break;
-		case "25":
+		case 25:
 			minutes = 8;
 			break;
-		case "26":
+		case 26:
 			minutes = 5;
 			break;
-		case "27":
+		case 27:
 			minutes = 5;
 			break;
-		case "28":
+		case 28:
 			minutes = 6;
 			break;
-		case "29":
+		case 29:
 			minutes = 5;
 			break;
-		case "30":
+		case 30:
 			minutes = 8;
 			break;
 		}
