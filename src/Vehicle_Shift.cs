@@ -245,7 +245,7 @@ public class Vehicle_Shift : MonoBehaviour {
 		// Needs a Levels_Objectives in the scene. Otherwise levels_objectives_obj stays null and
 		// the flag reads below throw.
 		if (FindObjectOfType<Levels_Objectives> ()) {
-			levels_objectives_obj = FindObjectOfType<Levels_Objectives> ().GetComponent<Levels_Objectives> ();
+			levels_objectives_obj = FindObjectOfType<Levels_Objectives> ();
 		}
 		Debug.Log (levels_objectives_obj + ".........");
 		Debug.Log (VehicleNo + "......");
@@ -442,9 +442,9 @@ public class Vehicle_Shift : MonoBehaviour {
 	/// Leaves exactly one arrow active. An index outside the array deactivates them all and does
 	/// not throw, since the loop only compares.
 	/// </summary>
-	public void Arrow_Object_On_Off( int aIindex_)
+	public void Arrow_Object_On_Off( int index)
 	{
-		active_Index = aIindex_;
+		active_Index = index;
 		for (int i = 0; i < Arrow_Object.Length; i++) {
 			Arrow_Object [i].SetActive (i == active_Index);
 		}
