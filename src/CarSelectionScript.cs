@@ -96,8 +96,8 @@ public class CarSelectionScript : MonoBehaviour {
 			GameObject[] temp1 = new GameObject[6];
 			Items_[] temp = new Items_[6];
 			for (int i = 0; i < 6; i++) {
-				temp1 [i] = All_Items [12+2+i];
-				temp [i] = Item_Buttons [12+2+i];
+				temp1 [i] = All_Items [i+14];
+				temp [i] = Item_Buttons [i+14];
 
 			}
 			// Item 14 is hidden here and comes back below as the subset's first item.
